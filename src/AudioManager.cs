@@ -75,6 +75,7 @@ public class AudioManager : MonoBehaviour
             // the verdict.
             sfxFire = true;
             stateTimer = 0.0f;
+            TitleTrack();
             winSound();
             boomSound();
         }

@@ -134,7 +134,7 @@ public class GameManager : MonoBehaviour
                         + "of MILK and CORN:"
                         + "when SOUP is what you desire!:"
                         + "Make haste to ensure:"
-                        + "That this mistake in dish identity"
+                        + "That this mistake in dish identity:"
                         + "will never last.:"
                         + "Cereal!:"
                         + "Is!:"
