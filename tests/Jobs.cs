@@ -144,10 +144,7 @@ public class Jobs
         Assert.Equal("sprite winFace", play.Said("Player").Last());
         Assert.True(play.Saw("Sound: plays sfxWon"));
         Assert.False(play.Saw("Sound: plays sfxBoom"));
-        float left = play.Height("Left curtain");
-        float right = play.Height("Right curtain");
-        play.Wait(60);
-        Assert.True(play.Height("Right curtain") - right < play.Height("Left curtain") - left);
+        Assert.True(play.Closes("Right curtain", "Left curtain"));
 
         play.Wait(250);
         Assert.True(play.Saw("Sound: plays sfxBoom"));
@@ -167,10 +164,7 @@ public class Jobs
         Assert.Equal("Salazar Silvertongue!", play.Said("Presenter says").Last());
         Assert.Equal("sprite loseFace", play.Said("Player").Last());
         Assert.False(play.Saw("Sound: plays sfxWon"));
-        float left = play.Height("Left curtain");
-        float right = play.Height("Right curtain");
-        play.Wait(60);
-        Assert.True(play.Height("Left curtain") - left < play.Height("Right curtain") - right);
+        Assert.True(play.Closes("Left curtain", "Right curtain"));
 
         play.Wait(600);
         Assert.True(play.Saw("Application: loads scene 1"));

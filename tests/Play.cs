@@ -74,6 +74,16 @@ public class Play
         return GameObject.Find(name).transform.position.y;
     }
 
+    // Over a second, the closing curtain rises less than the other, which CurtainScript still
+    // raises.
+    public bool Closes(string closing, string other)
+    {
+        float closingFrom = Height(closing);
+        float otherFrom = Height(other);
+        Wait(60);
+        return Height(closing) - closingFrom < Height(other) - otherFrom;
+    }
+
     // Every change written for the object, in order, texts without their quotes.
     public string[] Said(string name)
     {
