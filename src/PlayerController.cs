@@ -9,7 +9,7 @@ public class PlayerController : MonoBehaviour
     [SerializeField]
     private Text newText;
 
-    private string curWord;
+    private string curWord = string.Empty;
     public static bool wrongWord;
     private bool wordComplete;
     private bool comboFail;
@@ -128,6 +128,7 @@ public class PlayerController : MonoBehaviour
                     // One mistake in a line cancels that line's combo bonus even if it is fixed.
                     comboFail = true;
                     wrongWord = true;
+                    break;
                 }
             }
         }

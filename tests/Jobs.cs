@@ -42,12 +42,12 @@ public class Jobs
     public void TypingTheArgumentLineByLine()
     {
         Play play = new Play();
-        play.StartRound();
-        Assert.Equal("Many of you have asked,", play.Shown("Line"));
-        play.Keys("\b");
-        Assert.Equal("", play.Shown("Typed"));
+        play.Keys("\t");
+        play.Wait(130);
 
-        play.Keys("Mza");
+        // The line's first key comes in the round's first frame.
+        play.Keys(new string('x', 15) + "Mza");
+        Assert.Equal("Many of you have asked,", play.Shown("Line"));
         Assert.Equal("Mz", play.Shown("Typed"));
         Assert.Equal("colour red", play.Said("Typed").Last());
         Assert.Equal("sprite flubSet", play.Said("Player").Last());
@@ -55,10 +55,17 @@ public class Jobs
         play.Keys("\b");
         Assert.Equal("colour black", play.Said("Typed").Last());
 
+        // Two keys in one frame, a wrong one and then a right one.
+        Engine.Frame(1.0f / 60.0f, true, "zn");
+        Assert.Equal("colour red", play.Said("Typed").Last());
+        play.Keys("y\b\b");
+        Assert.Equal("M", play.Shown("Typed"));
+
         play.Keys("any of you have asked,");
         Assert.Equal("colour green", play.Said("Typed").Last());
         play.Wait(5);
         Assert.Equal("does cereal count as a soup?", play.Shown("Line"));
+        play.Keys("\b");
         Assert.Equal("", play.Shown("Typed"));
         Assert.Equal(10.0f, PlayerController.partyFavor, 3);
         Assert.False(play.Saw("Sound: plays sfxPerf"));
