@@ -41,7 +41,7 @@ public class AudienceScript : MonoBehaviour
 
     private void ShowFavor()
     {
-        stateTimer += Time.fixedDeltaTime;
+        stateTimer += Time.deltaTime;
 
         // A new random threshold is drawn each frame, so the chance to fire grows as the timer
         // climbs.

@@ -151,9 +151,7 @@ public class AudioManager : MonoBehaviour
 
     private void Refresh()
     {
-        // Advances by the fixed step each frame, not by real time, so the one-second window
-        // depends on frame rate.
-        stateTimer += Time.fixedDeltaTime;
+        stateTimer += Time.deltaTime;
 
         if (stateTimer >= 1.0f)
         {

@@ -44,6 +44,7 @@ public class GameManager : MonoBehaviour
 
         debateNum = 1;
         curWord = 0;
+        stateTimer = 0.0f;
         PlayerController.partyFavor = 0.0f;
         enemyFavor = 0.0f;
 
@@ -161,10 +162,9 @@ public class GameManager : MonoBehaviour
             targetWord = string.Empty;
         }
 
-        stateTimer += Time.fixedDeltaTime;
+        stateTimer += Time.deltaTime;
 
-        // The round lasts 120 seconds of fixed steps counted per frame; TimeKeeper reads this same
-        // timer.
+        // The round lasts 120 seconds; TimeKeeper reads this same timer.
         if (stateTimer >= 120.0f)
         {
             roundEnd = true;
@@ -183,7 +183,7 @@ public class GameManager : MonoBehaviour
 
     private void FavorMeter()
     {
-        pointsTimer += Time.fixedDeltaTime;
+        pointsTimer += Time.deltaTime;
 
 
         if (pointsTimer >= 16.0f)

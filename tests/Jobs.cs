@@ -92,7 +92,7 @@ public class Jobs
         }
         Assert.Contains("sprite mOpen", play.Said("Opponent"));
 
-        play.Wait(5400);
+        play.Wait(6600);
         Assert.Equal("hidden", play.Said("Opponent says").Last());
     }
 
@@ -110,7 +110,7 @@ public class Jobs
         Assert.StartsWith("sprite excite", play.Said("Player").Last());
         Assert.True(play.Saw("blueF(Clone): spawned at (6, -4, 0)"));
 
-        play.Wait(250);
+        play.Wait(400);
         Assert.True(GameObject.Find("blueF(Clone)").transform.position.y > -4.0f);
         Assert.True(GameManager.wayBehind);
         Assert.StartsWith("sprite sad", play.Said("Player").Last());
@@ -127,7 +127,7 @@ public class Jobs
     {
         Play play = new Play();
         play.StartRound();
-        play.Wait(5980);
+        play.Wait(7180);
         Assert.False(GameManager.roundEnd);
         play.Wait(20);
         Assert.True(GameManager.roundEnd);
@@ -167,7 +167,7 @@ public class Jobs
     {
         Play play = new Play();
         play.StartRound();
-        play.Wait(6545);
+        play.Wait(7745);
         Assert.Equal("Salazar Silvertongue!", play.Said("Presenter says").Last());
         Assert.Equal("sprite loseFace", play.Said("Player").Last());
         Assert.False(play.Saw("Sound: plays sfxWon"));
@@ -186,7 +186,7 @@ public class Jobs
         play.StartRound();
         Assert.Equal(new[] { "plays musicClip" }, play.Said("Music"));
         Assert.Equal(new[] { "plays sfxCrowd" }, play.Said("Crowd"));
-        play.Wait(6000);
+        play.Wait(7200);
         Assert.Equal(new[] { "plays musicClip", "stops" }, play.Said("Music"));
         Assert.Equal(new[] { "plays sfxCrowd", "stops" }, play.Said("Crowd"));
     }

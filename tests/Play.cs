@@ -25,7 +25,6 @@ public class Play
         IntroScript.lCurtainRaise = false;
         IntroScript.rCurtainRaise = false;
         IntroScript.tutStart = false;
-        GameManager.stateTimer = 0.0f;
         GameManager.targetWord = null;
         PlayerController.wrongWord = false;
         PlayerController.comboActive = false;

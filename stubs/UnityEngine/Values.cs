@@ -150,11 +150,6 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime { get; internal set; }
-
-        public static float fixedDeltaTime
-        {
-            get { return 0.02f; }
-        }
     }
 
     public static class Application
