@@ -42,11 +42,7 @@ public class Jobs
     public void TypingTheArgumentLineByLine()
     {
         Play play = new Play();
-        play.Keys("\t");
-        play.Wait(130);
-
-        // The line's first key comes in the round's first frame.
-        play.Keys(new string('x', 15) + "Mza");
+        play.StartRound("Mza");
         Assert.Equal("Many of you have asked,", play.Shown("Line"));
         Assert.Equal("Mz", play.Shown("Typed"));
         Assert.Equal("colour red", play.Said("Typed").Last());

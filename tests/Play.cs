@@ -47,12 +47,13 @@ public class Play
         }
     }
 
-    // A click, two seconds for the curtain, then fifteen keys through the presenter's pages.
-    public void StartRound()
+    // A click, two seconds for the curtain, then fifteen keys through the presenter's pages and
+    // any first keys of the line straight after, from the round's first frame.
+    public void StartRound(string firstKeys = "")
     {
         Keys("\t");
         Wait(130);
-        Keys(new string('x', 15));
+        Keys(new string('x', 15) + firstKeys);
         Wait(5);
     }
 
