@@ -12,11 +12,8 @@ public class TextManager : MonoBehaviour
 
     public static void Main()
     {
-        string test = GameManager.debateTopic;
-
-        string value = test;
         // Split also on tabs; empty items are kept, so indices line up with GameManager.curWord.
-        string[] items = value.Split(new[] { ':', '\t'});
+        string[] items = GameManager.debateTopic.Split(new[] { ':', '\t'});
         foreach (string item in items)
         {
             if (item.Trim() != string.Empty)
